@@ -32,8 +32,7 @@ namespace Microsoft.Extensions.DependencyInjection
             // just the defaults.
             if (configure != null)
             {
-                AIWebSettings settings = new AIWebSettings(collection);
-                configure(settings);
+                configure(new AIWebSettings(collection));
             }
             return collection;
         }
